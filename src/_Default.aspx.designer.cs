@@ -1,0 +1,7 @@
+namespace DataVisualization.Web
+{
+    public partial class _Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
